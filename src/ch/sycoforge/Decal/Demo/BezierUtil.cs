@@ -86,13 +86,13 @@ namespace ch.sycoforge.Decal.Demo
         }
 
         /// <summary>
-        /// Fills indices 0 to outputSegmentCount - 1; with 4 segments t takes 0, .25, .5 and .75.
+        /// Fills indices 0 to outputSegmentCount; with 4 segments t takes 0, .25, .5, .75 and 1.
         /// </summary>
         public static Vector3[] GetBezierApproximation(Vector3[] controlPoints, int outputSegmentCount)
         {
             // Utility Code Used to Calculate Bezier
             Vector3[] output = new Vector3[outputSegmentCount + 1];
-            for (int i = 0; i < outputSegmentCount; i++)
+            for (int i = 0; i <= outputSegmentCount; i++)
             {
                 float t = (float)i / (outputSegmentCount);
                 output[i] = GetBezierPoint(t, controlPoints, 0, controlPoints.Length);

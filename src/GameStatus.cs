@@ -1,0 +1,9 @@
+public enum GameStatus {
+	Playing,
+	Objective,
+	Pause,
+	Resume,
+	Restart,
+	Clear,
+	Failed
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class joystickControls : MonoBehaviour {
+	public static bool isWalkStatus;
+}
