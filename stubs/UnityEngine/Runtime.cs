@@ -82,7 +82,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public float progress;
-		public bool isDone { get { return progress >= 1; } }
 	}
 
 	public static class Application
