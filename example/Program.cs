@@ -11,6 +11,7 @@ public static class Program
 		Scenes.Register();
 		Application.LoadLevel(1);
 		EngineHost.Frame();
+		EngineHost.Frame();
 		while (!EngineHost.quit)
 		{
 			string line = Console.ReadLine();
@@ -143,6 +144,12 @@ public static class Commands
 		Button b = g.GetComponent<Button>();
 		if (b != null && !b.interactable)
 			s += " (not interactable)";
+		Vector3 p = g.transform.position;
+		if (p.x != 0 || p.y != 0 || p.z != 0)
+			s += string.Format(CultureInfo.InvariantCulture, " at ({0:0.00}, {1:0.00}, {2:0.00})", p.x, p.y, p.z);
+		AudioSource a = g.GetComponent<AudioSource>();
+		if (a != null && a.isPlaying)
+			s += " playing";
 		Console.WriteLine(s);
 		if (g.activeSelf || depth == 1)
 		{
