@@ -10,6 +10,7 @@ public static class Program
 	{
 		Scenes.Register();
 		Application.LoadLevel(1);
+		// the first frame loads the menu, the second runs its Start and Update
 		EngineHost.Frame();
 		EngineHost.Frame();
 		while (!EngineHost.quit)
