@@ -257,6 +257,7 @@ public class LevelControl : MonoBehaviour {
 			gameStatus = GameStatus.Resume;
 			Time.timeScale =1;
 			Time.fixedDeltaTime = 0.02f * Time.timeScale;
+			CancelInvoke ("pausetime");
             canvasGUIbar.SetActive(true);
 			ChangeDialogStatus ();
 			PlaySound.BgMusicCheck();

@@ -7,10 +7,8 @@ public class LookAtTarget : MonoBehaviour {
 	void Update () {
 		
 		this.transform.LookAt(target);
-		Quaternion temp = this.transform.rotation;
-		// Only the raw z component is cleared, not the z-axis rotation angle, so the quaternion is
-		// no longer normalized.
+		Vector3 temp = this.transform.eulerAngles;
 		temp.z =0;
-		this.transform.rotation = temp;
+		this.transform.eulerAngles = temp;
 	}
 }

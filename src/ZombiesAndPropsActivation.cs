@@ -11,18 +11,17 @@ public class ZombiesAndPropsActivation : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Waves release only while kills equals a listed value exactly, and only in the named
-		// levels.
+		// Waves release once kills reach a listed value, and only in the named levels.
 		if(Application.loadedLevelName == "newlvl1")
 		{
-			if(GetComponent<GameScores>().kills == 7)
+			if(GetComponent<GameScores>().kills >= 7)
 			{
-				// The check keeps SetActive from running every frame while kills stays at the
+				// The check keeps SetActive from running every frame once kills reach the
 				// threshold.
 				if(!zombieslayer2.activeInHierarchy)
 					zombieslayer2.SetActive (true);
 			}
-			if(GetComponent<GameScores>().kills == 11)
+			if(GetComponent<GameScores>().kills >= 11)
 			{
 				if(!zombieslayer3.activeInHierarchy)
 					zombieslayer3.SetActive (true);
@@ -30,12 +29,12 @@ public class ZombiesAndPropsActivation : MonoBehaviour {
 		}
 		else if(Application.loadedLevelName == "newlvl2")
 		{
-			if(GetComponent<GameScores>().kills == 6)
+			if(GetComponent<GameScores>().kills >= 6)
 			{
 				if(!zombieslayer2.activeInHierarchy)
 					zombieslayer2.SetActive (true);
 			}
-			if(GetComponent<GameScores>().kills == 12)
+			if(GetComponent<GameScores>().kills >= 12)
 			{
 				if(!zombieslayer3.activeInHierarchy)
 					zombieslayer3.SetActive (true);
@@ -43,12 +42,12 @@ public class ZombiesAndPropsActivation : MonoBehaviour {
 		}
 		else if(Application.loadedLevelName == "newlvl4")
 		{
-			if(GetComponent<GameScores>().kills == 8)
+			if(GetComponent<GameScores>().kills >= 8)
 			{
 				if(!zombieslayer2.activeInHierarchy)
 					zombieslayer2.SetActive (true);
 			}
-			if(GetComponent<GameScores>().kills == 16)
+			if(GetComponent<GameScores>().kills >= 16)
 			{
 				if(!zombieslayer3.activeInHierarchy)
 					zombieslayer3.SetActive (true);
@@ -56,18 +55,18 @@ public class ZombiesAndPropsActivation : MonoBehaviour {
 		}
 		else if(Application.loadedLevelName == "newlvl5")
 		{
-			if(GetComponent<GameScores>().kills == 8)
+			if(GetComponent<GameScores>().kills >= 8)
 			{
 				if(!zombieslayer2.activeInHierarchy)
 					zombieslayer2.SetActive (true);
 			}
-			if(GetComponent<GameScores>().kills == 16)
+			if(GetComponent<GameScores>().kills >= 16)
 			{
 				if(!zombieslayer3.activeInHierarchy)
 					zombieslayer3.SetActive (true);
 			}
 			// Only newlvl5 uses a fourth wave; other levels never touch zombieslayer4.
-			if(GetComponent<GameScores>().kills == 23)
+			if(GetComponent<GameScores>().kills >= 23)
 			{
 				if(!zombieslayer4.activeInHierarchy)
 					zombieslayer4.SetActive (true);

@@ -127,7 +127,7 @@ textIndex = 0;
 	{
 		// Cancelling the pending steps stops an old timer from advancing textIndex after the next
 		// enable.
-		CancelInvoke("indexadded");CancelInvoke("indexaddedtext2");
+		CancelInvoke("indexadded");CancelInvoke("indexaddedtext2");CancelInvoke("typewriitersndOn");
 		typewritterSnd.SetActive (false);
 	}
 	

@@ -77,6 +77,8 @@ public class LevelTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Play.On("PlayDialog"));
 		Assert.NotEqual(frozen, Play.Text("HUD/Timer/TimerText"));
+		Play.Do("click Pause", "wait 0.3", "click Resume", "wait 1");
+		Assert.Equal(1, Time.timeScale);
 		Play.Do("click Pause", "wait 1", "click Restart", "wait 0.3");
 		Assert.True(Play.On("LoadingBar"));
 		float progress = Play.Get<Slider>("LoadingBar/Progress").value;
@@ -206,18 +208,18 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L8_WavesAtExactKillCounts()
+	public void L8_WavesOnceKillsReachTheirCounts()
 	{
 		Level(2);
-		Kills(8);
+		Kills(6);
 		Assert.False(Play.On("Wave2"));
-		Kills(7);
+		Kills(8);
 		Assert.True(Play.On("Wave2"));
 		Assert.False(Play.On("Wave3"));
 		Level(6);
 		Kills(22);
 		Assert.False(Play.On("Wave4"));
-		Kills(23);
+		Kills(24);
 		Assert.True(Play.On("Wave4"));
 	}
 
@@ -294,6 +296,8 @@ public class LevelTests
 		Play.Do("wait 0.15");
 		Assert.True(Play.On("GutterTrigger/GutterCollider"));
 		Assert.True(Play.Get<BoxCollider>("GutterTrigger/GutterCollider").enabled);
+		Play.Do("move Player 0 -18 0", "wait 0.05");
+		Assert.Equal(0, Vector3.Distance(new Vector3(-10, -20, -20).normalized, Play.Obj("Watcher").transform.forward), 3);
 	}
 
 	[Fact]

@@ -11,6 +11,8 @@ namespace ch.sycoforge.Decal.Demo
             if (path == null || (path != null && path.Count < 2))
                 return;
 
+            material.SetPass(0);
+
             // Zero thickness draws plain lines with two vertices per segment; otherwise quads with
             // four, matching DrawLine.
             if(thickness <= Mathf.Epsilon)
@@ -18,7 +20,6 @@ namespace ch.sycoforge.Decal.Demo
             else
                 GL.Begin(GL.QUADS);
 
-            material.SetPass(0);
             GL.Color(Color.blue);
 
             Vector3 prev = path[0];
