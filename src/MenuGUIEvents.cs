@@ -52,8 +52,8 @@ public class MenuGUIEvents : MonoBehaviour {
 	void Awake ()
 	{
 		namejoystick = Input.GetJoystickNames();
-		// -1 is SleepTimeout.NeverSleep; quitYesButton_Click sets it back to the system setting.
-		Screen.sleepTimeout = -1;
+		// quitYesButton_Click sets it back to the system setting.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 	// Normalizes "GamePadOn" to exactly "True" or "False": any stored value other than "False", a
 	// missing key included, is saved as "True".
@@ -413,8 +413,8 @@ public class MenuGUIEvents : MonoBehaviour {
 			}
 		
 		public void quitYesButton_Click () {
-		// -2 is SleepTimeout.SystemSetting, undoing the never-sleep set in Awake.
-		Screen.sleepTimeout = -2;
+		// Undoes the never-sleep set in Awake.
+		Screen.sleepTimeout = SleepTimeout.SystemSetting;
 			   Application.Quit ();	
 			
 		}
