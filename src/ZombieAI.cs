@@ -9,7 +9,7 @@ public class ZombieAI : MonoBehaviour
 {
     public Transform target;
     public bool isCrawler;
-    private UnityEngine.Animator animator;
+    private Animator animator;
 
  
      
@@ -442,8 +442,6 @@ public class ZombieAI : MonoBehaviour
         {
             Vector3 forward = target.position - transform.position;
             RaycastHit hit = new RaycastHit();
-            LayerMask layerHit = 15;
-            float maxDistance = 3f;
             Debug.DrawRay(transform.position + new Vector3(0, 0.5f, 0), forward, Color.red);
             if (Physics.Raycast(transform.position + new Vector3(0, 0.5f, 0), forward, out hit))
             {

@@ -166,13 +166,6 @@ namespace UnityEngine
 		public static float Range(float min, float max) { return min + (max - min) * (float)random.NextDouble(); }
 	}
 
-	public struct LayerMask
-	{
-		public int value;
-
-		public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
-	}
-
 	public struct Ray
 	{
 		public Vector3 origin, direction;
