@@ -31,7 +31,7 @@ namespace ch.sycoforge.Decal.Demo
 
                     // The hit object, point and surface normal are passed so the decal lands on
                     // the clicked surface.
-                    EasyDecal decal = EasyDecal.ProjectAt(DecalPrefab.gameObject, raycastHit.collider.gameObject, raycastHit.point, raycastHit.normal);
+                    EasyDecal.ProjectAt(DecalPrefab.gameObject, raycastHit.collider.gameObject, raycastHit.point, raycastHit.normal);
                 }
             }
         }

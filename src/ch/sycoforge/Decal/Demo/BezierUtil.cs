@@ -64,7 +64,7 @@ namespace ch.sycoforge.Decal.Demo
                 // first sample is t0 and the last t1.
                 for (int k = 0; k < segments; k++)
                 {
-                    dt = (float)k / ((float)segments - 1f);
+                    dt = k / (segments - 1f);
                     rdt = 1f - dt;
 
                     // Quadratic Bezier with the corner as control point, so the curve meets both
@@ -94,7 +94,7 @@ namespace ch.sycoforge.Decal.Demo
             Vector3[] output = new Vector3[outputSegmentCount + 1];
             for (int i = 0; i <= outputSegmentCount; i++)
             {
-                float t = (float)i / (outputSegmentCount);
+                float t = (float)i / outputSegmentCount;
                 output[i] = GetBezierPoint(t, controlPoints, 0, controlPoints.Length);
             }
 
