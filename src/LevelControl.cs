@@ -81,7 +81,7 @@ public class LevelControl : MonoBehaviour {
 		completed=false;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;// screen awake no matter what
 		gameStatus = GameStatus.Playing;
-		PlayerWeaponsComponent = Camera.main.transform.parent.transform.parent.GetComponentInChildren<PlayerWeapons>();
+		PlayerWeaponsComponent = Camera.main.transform.parent.parent.GetComponentInChildren<PlayerWeapons>();
 
 		levelSlider = levelSliderObj.transform.GetChild(0).GetComponent<Slider>();// Level Loading Slider and Text component
 		levelSlider1 = levelSliderObj1.transform.GetChild(1).GetComponent<Slider>();
@@ -141,14 +141,14 @@ public class LevelControl : MonoBehaviour {
 		if (fpsp.hitPoints <= 0)
 		{
 			Camera.main.transform.parent.gameObject.GetComponent<Animator>().enabled = true;
-			Camera.main.transform.parent.gameObject.transform.GetChild(0).gameObject.GetComponent<MotionBlur>().enabled = true;
+			Camera.main.transform.parent.GetChild(0).gameObject.GetComponent<MotionBlur>().enabled = true;
 		}
          // Background Level Loading
 		if(level!=null) 
 		{
-			levelSlider.value = (level.progress);
-			levelSlider1.value = (level.progress);
-			levelSliderPause.value = (level.progress);
+			levelSlider.value = level.progress;
+			levelSlider1.value = level.progress;
+			levelSliderPause.value = level.progress;
 
 		}
 		// Timer countdown
