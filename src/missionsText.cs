@@ -16,17 +16,16 @@ public class missionsText : MonoBehaviour {
 	private int textIndex;
 
 	/// <summary>
-	/// Despite the name this counts characters: at 8 per second the 17-letter objective takes about
-	/// two seconds.
+	/// At 8 per second the 17-letter objective takes about two seconds.
 	/// </summary>
-	private float wordsPerSecond = 8f;
+	private float charactersPerSecond = 8f;
 	/// <summary>
 	/// Starting at 0.1 gives a count of 0.8 on the first frame, which shows no characters yet.
 	/// </summary>
 	private float timeElapsed = 0.1f;
 	private float timeElapsedtext2 = 0.1f;
 	private float timeElapsedtext3 = 0.1f;
-	private float words;
+	private float characters;
 	private bool istext1 = false;
 	private bool istext2 = false;
 	public float text2appearenceTime;
@@ -44,7 +43,7 @@ textIndex = 0;
 		Invoke ("indexadded",text2appearenceTime);
 		Invoke ("indexaddedtext2",text3appearenceTime);
 
-		wordsPerSecond = 8f;
+		charactersPerSecond = 8f;
 	timeElapsed = 0.1f;
 	timeElapsedtext2 = 0.1f;
 	timeElapsedtext3 = 0.1f;
@@ -136,35 +135,35 @@ textIndex = 0;
 		// Only one line types at a time; a line cut short by its timer keeps its partial text.
 		if(textIndex==0)
 		{
-			textShownOnScreen = GetWords (Mission_Objective, timeElapsed * wordsPerSecond);
+			textShownOnScreen = GetCharacters (Mission_Objective, timeElapsed * charactersPerSecond);
 			text1.text = string.Empty + textShownOnScreen;
 			timeElapsed += Time.deltaTime;
 		}else 
 			if(textIndex==1)
 			{
-				textShownOnScreen = GetWords (Mission_info, timeElapsedtext2 * wordsPerSecond);
+				textShownOnScreen = GetCharacters (Mission_info, timeElapsedtext2 * charactersPerSecond);
 				text2.text = string.Empty + textShownOnScreen;
 				timeElapsedtext2 += Time.deltaTime;
 			}else 
 				if(textIndex==2)
 				{
-					textShownOnScreen = GetWords (Mission_Tip, timeElapsedtext3 * wordsPerSecond);
+					textShownOnScreen = GetCharacters (Mission_Tip, timeElapsedtext3 * charactersPerSecond);
 					text3.text = string.Empty + textShownOnScreen;
 					timeElapsedtext3 += Time.deltaTime;
 				}
 	}
 	
 	/// <summary>
-	/// Shows ceil(wordCount) - 1 characters, capped at the text length: 2.5 gives 2 and 2.0 gives
-	/// 1.
+	/// Shows ceil(characterCount) - 1 characters, capped at the text length: 2.5 gives 2 and 2.0
+	/// gives 1.
 	/// </summary>
-	string GetWords (string text, float wordCount)
+	string GetCharacters (string text, float characterCount)
 	{
-		words = wordCount;
+		characters = characterCount;
 		for (int i = 0; i< text.Length; i++) 
 		{
-			words--;
-			if(words <= 0)
+			characters--;
+			if(characters <= 0)
 				return text.Substring (0, i);
 		}
 		return text;
