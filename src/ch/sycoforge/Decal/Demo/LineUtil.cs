@@ -46,14 +46,14 @@ namespace ch.sycoforge.Decal.Demo
                 // Needs a camera tagged MainCamera.
                 Camera cam = Camera.main;
 
-                Vector3 una = end - start;
-                Vector3 linePlane = una.normalized;
+                Vector3 line = end - start;
+                Vector3 lineDir = line.normalized;
                 Vector3 viewPoint = start - cam.transform.position;
                 Vector3 viewDir = viewPoint.normalized;
 
                 // The side vector faces the camera, with half the thickness on each side; it
                 // shrinks to zero width when the camera looks along the segment.
-                Vector3 perp = Vector3.Cross(viewDir, linePlane) * (thickness / 2f);
+                Vector3 perp = Vector3.Cross(viewDir, lineDir) * (thickness / 2f);
 
                 GL.Vertex(start - perp);
                 GL.Vertex(start + perp);
