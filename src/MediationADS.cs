@@ -37,10 +37,10 @@ public class MediationADS : MonoBehaviour
 		
 	public void Mediationbanner()
 	{
-		Heyzap.HZBannerShowOptions bannerOpions = new Heyzap.HZBannerShowOptions {
+		Heyzap.HZBannerShowOptions bannerOptions = new Heyzap.HZBannerShowOptions {
 			Position = "top"
 		};
-		Heyzap.HZBannerAd.ShowWithOptions(bannerOpions);
+		Heyzap.HZBannerAd.ShowWithOptions(bannerOptions);
 	}
 
 	public void HideMediationbanner()
