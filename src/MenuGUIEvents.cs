@@ -30,7 +30,7 @@ public class MenuGUIEvents : MonoBehaviour {
 	public GameObject  gamepadOffBtn;
 	public GameObject gamepadOnBtn;
 	public GameObject gamepadOnGyroBtn;
-	bool gamepadbool;
+	bool gamepadOff;
 	string[] namejoystick;
 	bool boolgamepadstatus = false;
 	LevelControl levelControl;
@@ -268,7 +268,7 @@ public class MenuGUIEvents : MonoBehaviour {
 			}
 			else
 			{
-				gamepadbool=true;
+				gamepadOff=true;
 				
 				PlayerPrefs.SetString ("GamePadOn","False");
 				PlayerPrefs.Save();
@@ -298,7 +298,7 @@ public class MenuGUIEvents : MonoBehaviour {
 				
 			{
 			
-				gamepadbool=true;
+				gamepadOff=true;
 				
 				PlayerPrefs.SetString ("GamePadOn","False");
 				PlayerPrefs.Save();
@@ -340,7 +340,7 @@ public class MenuGUIEvents : MonoBehaviour {
 		PlayerPrefs.SetInt("playwithgamepad", 0);
 		PlayerPrefs.SetInt("playwithgamepadandgyro",0);
 
-				gamepadbool=true;
+				gamepadOff=true;
 				
 				PlayerPrefs.SetString ("GamePadOn","False");
 				PlayerPrefs.Save();
@@ -376,7 +376,7 @@ public class MenuGUIEvents : MonoBehaviour {
 			PlayerPrefs.SetInt("playwithgamepadandgyro",0);
 			PlayerPrefs.SetInt("touchControl",0);
 
-		gamepadbool=false;
+		gamepadOff=false;
 			gamepadTick.SetActive(true);
 			gamepadGyroTick.SetActive(false);
 				automatictick.SetActive(false);
