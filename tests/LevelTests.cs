@@ -25,7 +25,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L1_StartRunsTimerShowsGuiBarSetsGyroAndMusic()
+	public void StartRunsTimerShowsGuiBarSetsGyroAndMusic()
 	{
 		for (int scheme = 0; scheme < 3; scheme++)
 		{
@@ -46,7 +46,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L2_TimeOutClears()
+	public void TimeOutClears()
 	{
 		LevelControl lc = Level(2);
 		lc.LevelTime = 0.5f;
@@ -62,7 +62,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L3_PauseResumeRestartAndMenu()
+	public void PauseResumeRestartAndMenu()
 	{
 		LevelControl lc = Level(2, "wait 1", "click Pause", "wait 0.6");
 		Assert.Equal(1, Time.timeScale);
@@ -99,7 +99,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L4_PickupClearsAndNextLoadsTheNextScene()
+	public void PickupClearsAndNextLoadsTheNextScene()
 	{
 		LevelControl lc = Level(2);
 		PlayerPrefs.SetInt("GameCash", 50);
@@ -124,7 +124,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L5_ZombieHitsEvery1_5sAndKillsThePlayer()
+	public void ZombieHitsEvery1_5sAndKillsThePlayer()
 	{
 		FPSPlayer player = Level(2, "move Zombie1 0 0 3", "wait 1").fpsp;
 		Play.Get<GameScores>("GameControls").kills = 2;
@@ -155,7 +155,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L6_ZombieVariantsAndCalls()
+	public void ZombieVariantsAndCalls()
 	{
 		Play.Load(2);
 		ZombieAI walker = Play.Get<ZombieAI>("Zombies/Zombie1");
@@ -191,7 +191,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L7_CivilianRunsToItsSafePointAndIdles()
+	public void CivilianRunsToItsSafePointAndIdles()
 	{
 		Level(2, "wait 1");
 		Assert.True(Play.Get<Animation>("Civilian").IsPlaying("run"));
@@ -208,7 +208,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L8_WavesOnceKillsReachTheirCounts()
+	public void WavesOnceKillsReachTheirCounts()
 	{
 		Level(2);
 		Kills(6);
@@ -224,7 +224,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L9_ShopSellsBulletsAndHealth()
+	public void ShopSellsBulletsAndHealth()
 	{
 		LevelControl lc = Level(2, "wait 3");
 		PlayerPrefs.SetInt("GameCash", 5000);
@@ -250,7 +250,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L10_ButtonsFollowOwnedWeaponsAndAmmoHud()
+	public void ButtonsFollowOwnedWeaponsAndAmmoHud()
 	{
 		Level(2, "wait 0.1");
 		Buttons(false, false);
@@ -265,7 +265,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L11_TunnelMapOrTwoSecondObjective()
+	public void TunnelMapOrTwoSecondObjective()
 	{
 		Play.Load(2);
 		PlayerPrefs.SetInt("isfirstTymStartGame", 1);
@@ -280,7 +280,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L12_GutterColliderSparksAndWatcher()
+	public void GutterColliderSparksAndWatcher()
 	{
 		Level(2, "wait 0.95");
 		Assert.NotNull(GameObject.Find("Sparks"));
@@ -301,7 +301,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L13_MouseClickLeavesDecalAndProxiesRegistered()
+	public void MouseClickLeavesDecalAndProxiesRegistered()
 	{
 		Level(2, "wait 0.05", "move Zombie1 30 0 12", "mouse 640 360");
 		Assert.Same(Play.Get<StaticProxyCollection>("Env"), EasyDecal.proxyCollection);
@@ -309,7 +309,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void U1_BezierInterpolatePathAndApproximation()
+	public void BezierInterpolatePathAndApproximation()
 	{
 		List<Vector3> two = new List<Vector3> { Vector3.zero, Vector3.one };
 		Assert.Same(two, BezierUtil.InterpolatePath(two, 3, 2, 10));
@@ -322,7 +322,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void U2_LineUtilDrawsLinesOrQuads()
+	public void LineUtilDrawsLinesOrQuads()
 	{
 		Level(2);
 		List<Vector3> path = new List<Vector3> { Vector3.zero, new Vector3(0, 0, 5), new Vector3(5, 0, 5) };
@@ -334,7 +334,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void R_TimerTextIsMinutesAndSeconds()
+	public void TimerTextIsMinutesAndSeconds()
 	{
 		LevelControl lc = Level(2);
 		lc.LevelTime = 125.75f;
@@ -346,7 +346,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void R_LevelsClearedOnlyRisesAndNotInNewlvl5()
+	public void LevelsClearedOnlyRisesAndNotInNewlvl5()
 	{
 		foreach (int[] c in new[] { new[] { 4, 9, 9 }, new[] { 5, 2, 4 }, new[] { 6, 2, 2 } })
 		{
@@ -359,7 +359,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void R_ClearIsAtOnceInScenes2_4_5AndAfter3sElsewhere()
+	public void ClearIsAtOnceInScenes2_4_5AndAfter3sElsewhere()
 	{
 		for (int scene = 2; scene <= 8; scene++)
 		{
@@ -374,7 +374,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void R_ZombieAttacksInRangeChasesPastGapAndRestsWhilePaused()
+	public void ZombieAttacksInRangeChasesPastGapAndRestsWhilePaused()
 	{
 		Level(2, "move Zombie1 0 0 1.6", "wait 0.05");
 		Assert.Equal(0, Anim("Zombie1", "Attack"));
@@ -393,7 +393,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void R_PurchaseSkipsHiddenHudAndFullHealthWarnsWhenShort()
+	public void PurchaseSkipsHiddenHudAndFullHealthWarnsWhenShort()
 	{
 		LevelControl lc = Level(2, "wait 3");
 		PlayerPrefs.SetInt("GameCash", 5000);

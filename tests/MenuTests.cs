@@ -25,7 +25,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M1_StartShowsSavedSoundAndPicksControls()
+	public void StartShowsSavedSoundAndPicksControls()
 	{
 		Play.Load(1);
 		MyAudioSettings.background = 0;
@@ -54,7 +54,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M2_SettingsToggleAndSaveMusicAndEffects()
+	public void SettingsToggleAndSaveMusicAndEffects()
 	{
 		Play.Load(1);
 		Play.Do("wait 0.5", "click Settings");
@@ -75,7 +75,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M3_ControlSchemeSavedAndTicked()
+	public void ControlSchemeSavedAndTicked()
 	{
 		Play.Load(1);
 		Play.Do("wait 0.1", "click Play", "click GamepadGyro");
@@ -98,7 +98,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M4_PlayThenContinueLoadsFirstLevelThenOpensLevelSelect()
+	public void PlayThenContinueLoadsFirstLevelThenOpensLevelSelect()
 	{
 		Play.Load(1);
 		Play.Do("wait 0.1", "click Play", "click Continue", "wait 0.5");
@@ -115,7 +115,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M5_LevelSelectWrapsTypesBriefingAndLocks()
+	public void LevelSelectWrapsTypesBriefingAndLocks()
 	{
 		LevelSelect(1);
 		Play.Do("wait 1");
@@ -150,7 +150,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M6_PlayLevelLoadsIndexPlusTwo()
+	public void PlayLevelLoadsIndexPlusTwo()
 	{
 		LevelSelect(2);
 		Play.Do("click Next", "click Next", "wait 0.05", "click PlayLevel");
@@ -160,7 +160,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M7_EscapeQuitDialogQuitNoQuitYesAndSoundDialog()
+	public void EscapeQuitDialogQuitNoQuitYesAndSoundDialog()
 	{
 		Play.Load(1);
 		Play.Do("wait 0.1", "key Escape");
@@ -186,7 +186,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M8_ShareAndMore()
+	public void ShareAndMore()
 	{
 		Play.Load(1);
 		Play.Do("click Share", "click More");
@@ -195,7 +195,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M9_MenuCameraDriftsUntilPlay()
+	public void MenuCameraDriftsUntilPlay()
 	{
 		Play.Load(1);
 		Transform cam = Play.Obj("MenuCamera").transform;
@@ -210,7 +210,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M10_AdsAtStartAndMediationHandlers()
+	public void AdsAtStartAndMediationHandlers()
 	{
 		Play.Load(1);
 		Play.Do("wait 0.05");
